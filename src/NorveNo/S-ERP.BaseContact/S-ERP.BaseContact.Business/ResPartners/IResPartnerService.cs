@@ -1,0 +1,10 @@
+namespace SERP.BaseContact.Business.ResPartners
+{
+    /// <summary>
+    /// Đối tác
+    /// ResPartner service
+    /// </summary>
+    public interface IResPartnerService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SERP.Framework.ApiUtils.Utils
+{
+    /// <summary>
+    /// Http request helper
+    /// </summary>
+    public interface IHttpRequestHelper
+    {
+    }
+}
