@@ -21,12 +21,14 @@ namespace SERP.Portal
         {
             WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
             builder.Services.AddControllersWithViews();
+            builder.Services.AddRazorPages();
             builder.Services.AddScoped<IProductTraceabilityService, ProductTraceabilityService>();
             builder.Services.AddScoped<IResPartnerService, ResPartnerService>();
             builder.Services.AddScoped<IHttpRequestHelper, HttpRequestHelper>();
 
             WebApplication app = builder.Build();
             app.MapDefaultControllerRoute();
+            app.MapRazorPages();
             app.Run();
         }
     }

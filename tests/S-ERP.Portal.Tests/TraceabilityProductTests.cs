@@ -114,5 +114,18 @@ namespace SERP.Portal.Tests
             string html = await ReadAsync(_factory.CreateClient().GetAsync(url));
             Assert.Contains("Không tìm thấy nhật ký sản xuất.", html);
         }
+
+        /// <summary>
+        /// Trang tra cứu hiển thị hai biểu mẫu và khung kết quả
+        /// </summary>
+        [Fact]
+        public async Task SearchPageShowsFormsAndResultBox()
+        {
+            string html = await ReadAsync(_factory.CreateClient().GetAsync("/"));
+            Assert.Contains("name=\"TraceCode\"", html);
+            Assert.Contains("name=\"GTINCode\"", html);
+            Assert.Contains("name=\"LotNumber\"", html);
+            Assert.Contains("id=\"traceability-result\"", html);
+        }
     }
 }
