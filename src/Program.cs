@@ -1,5 +1,5 @@
 // Stand-in for the S-ERP portal host that loads this module: it builds a web app
-// that serves the traceability module's controller and views, and nothing of the portal else.
+// that serves the traceability module's controller, views and services, and none of the portal's other parts.
 using SERP.BaseContact.Business.ResPartners;
 using SERP.Framework.ApiUtils.Utils;
 using SERP.ProductTraceability.Business;
