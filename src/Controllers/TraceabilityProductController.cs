@@ -132,7 +132,7 @@ namespace SERP.PortalModules.TraceabilitySearch.Controllers
             if (traceResponse.DiaryTraceInfos != null)
             {
                 Dictionary<string, DateTime> timeLines = new Dictionary<string, DateTime>();
-                List<ExecutionWorkDiaries> executionWorkDiaryos = new List<ExecutionWorkDiaries>();
+                List<ExecutionWorkDiaries> executionWorkDiaries = new List<ExecutionWorkDiaries>();
                 PackingLotDiaries packingLotDiary = new PackingLotDiaries();
                 foreach (var diaryTraceInfo in traceResponse.DiaryTraceInfos)
                 {
@@ -149,7 +149,7 @@ namespace SERP.PortalModules.TraceabilitySearch.Controllers
                             {
                                 metadataValue = JsonConvert.DeserializeObject<List<MetadataValue>>(objectData);
                             }
-                            executionWorkDiaryos.Add(new ExecutionWorkDiaries()
+                            executionWorkDiaries.Add(new ExecutionWorkDiaries()
                             {
                                 ExecutionWork = exeTrace,
                                 ExpandedInformation = metadataValue,
@@ -161,15 +161,13 @@ namespace SERP.PortalModules.TraceabilitySearch.Controllers
                         }
                     }
                     //Get packing lot info
-                    var tipTimeLot = string.Empty;
+                    var packingDateKey = string.Empty;
                     if (diaryTraceInfo.PackagingLotDiaryTraceInfo.PackagingDate.HasValue)
                     {
-                        var packingDateTemp = diaryTraceInfo.PackagingLotDiaryTraceInfo.PackagingDate.Value;
-                        tipTimeLot = packingDateTemp.ToString("dd/MM/yyyy");
+                        packingDateKey = diaryTraceInfo.PackagingLotDiaryTraceInfo.PackagingDate.Value.ToString("dd/MM/yyyy");
                     }
-                    var tipTime1 = tipTimeLot;
                     //Add time timeLines dictionary
-                    timeLines.TryAdd(tipTime1, diaryTraceInfo.PackagingLotDiaryTraceInfo.PackagingDate.HasValue ? diaryTraceInfo.PackagingLotDiaryTraceInfo.PackagingDate.Value : default);
+                    timeLines.TryAdd(packingDateKey, diaryTraceInfo.PackagingLotDiaryTraceInfo.PackagingDate.HasValue ? diaryTraceInfo.PackagingLotDiaryTraceInfo.PackagingDate.Value : default);
                     string packingLotData = !string.IsNullOrEmpty(diaryTraceInfo.PackagingLotDiaryTraceInfo.MetadataObj.GetMetadataValue("ExpandedInformation")) ? diaryTraceInfo.PackagingLotDiaryTraceInfo.MetadataObj.GetMetadataValue("ExpandedInformation") : null;
                     List<MetadataValue> packingMetadataValue = new List<MetadataValue>();
                     if (!string.IsNullOrEmpty(packingLotData))
@@ -190,7 +188,7 @@ namespace SERP.PortalModules.TraceabilitySearch.Controllers
                     {
                         TimeLines = timeLines,
                         PackagingLotDiaryTraceInfo = packingLotDiary,
-                        ExecutionWorkDiaryTraceInfos = executionWorkDiaryos,
+                        ExecutionWorkDiaryTraceInfos = executionWorkDiaries,
                         EnterpriseTraceInfo = diaryTraceInfo.EnterpriseTraceInfo,
                     };
 
