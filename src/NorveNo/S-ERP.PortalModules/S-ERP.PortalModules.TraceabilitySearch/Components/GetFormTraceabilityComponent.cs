@@ -13,7 +13,7 @@ namespace SERP.PortalModules.TraceabilitySearch.Components
         private readonly IProductTraceabilityService _productTraceabilityService;
 
         /// <summary>
-        /// Constructor of TraceabilityComponents
+        /// Constructor of GetFormTraceabilityComponent
         /// </summary>
         /// <param name="productTraceabilityService"></param>
         public GetFormTraceabilityComponent(IProductTraceabilityService productTraceabilityService)

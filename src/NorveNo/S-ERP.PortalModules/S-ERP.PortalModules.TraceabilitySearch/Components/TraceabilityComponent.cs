@@ -15,7 +15,7 @@ namespace SERP.PortalModules.TraceabilitySearch.Components
         readonly IProductTraceabilityService _traceabilityService;
 
         /// <summary>
-        /// Constructor of TraceabilityComponents
+        /// Constructor of TraceabilityComponent
         /// </summary>
         /// <param name="traceabilityService"></param>
         /// <param name="configuration"></param>
