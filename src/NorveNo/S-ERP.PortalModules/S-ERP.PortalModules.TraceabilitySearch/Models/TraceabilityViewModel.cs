@@ -21,16 +21,16 @@ namespace SERP.PortalModules.TraceabilitySearch.Models
         {
             
         }
-        public TraceabilityViewModel(string traceCode, string gTINCode, string lotNumber)
+        public TraceabilityViewModel(string traceCode, string gtinCode, string lotNumber)
         {
             TraceCode = traceCode;
-            GTINCode = gTINCode;
+            GTINCode = gtinCode;
             LotNumber = lotNumber;
         }
 
         /// <summary>
         /// Ma trac cứu 
-        /// TranceCode
+        /// TraceCode
         /// </summary>
         public string TraceCode { get; set; }
         /// <summary>
